@@ -13,6 +13,7 @@ using System.Windows.Input;
 using System.Windows.Navigation;
 using System.Windows.Threading;
 using System.ComponentModel;
+using System.IO;
 
 namespace WPFMPPiDigits
 {
@@ -41,6 +42,16 @@ namespace WPFMPPiDigits
         protected internal ImageBrush title2;
 
         public bool notFirstRun;
+
+        protected internal DateTime deleteTime;
+
+        /// <summary>
+        /// The frameTransitionStory resource: Frame_content's 3 s fade from 0 to 1.
+        /// </summary>
+        protected internal Storyboard frameTransitionStory
+        {
+            get { return (Storyboard)FindResource("frameTransitionStory"); }
+        }
 
         /// <summary>
         /// Copies the static loading flag into the out parameter.
@@ -155,7 +166,7 @@ namespace WPFMPPiDigits
 
                 var benchi = new Benchmark();
 
-                
+                windowFadeOut();
             };
 
 
@@ -721,6 +732,52 @@ namespace WPFMPPiDigits
             var benchi = new Benchmark();
             benchi.exportBenchmarkLog();
 
+        }
+
+        private void gotoCalculator_Click(object sender, RoutedEventArgs w)
+        {
+            Frame_content.NavigationService.Navigate(new Calculator());
+        }
+
+        private void gotoBenchmark_Click(object sender, RoutedEventArgs w)
+        {
+            Frame_content.NavigationService.Navigate(new Benchmark());
+        }
+
+        private void AppExit_Click(object sender, RoutedEventArgs w)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Deletes a file, relative to the working folder, when it exists.
+        /// </summary>
+        protected internal void deleteFile(string fileName)
+        {
+            if (File.Exists(fileName))
+            {
+                File.Delete(fileName);
+            }
+        }
+
+        protected internal void deleteDestination()
+        {
+            deleteFile("Results/destination.txt");
+        }
+
+        protected internal void deleteChunks()
+        {
+            deleteFile("Results/chunks.txt");
+        }
+
+        protected internal void deleteHexLoad()
+        {
+            deleteFile("Results/hexload.txt");
+        }
+
+        protected internal void deleteSaveFiles()
+        {
+            deleteFile("Results/save.txt");
         }
 
         private void Menuitem_About_Click(object sender, RoutedEventArgs w)

@@ -1,0 +1,6 @@
+/// <summary>
+/// Created by MainWindow at start; it holds nothing yet.
+/// </summary>
+public class Sounds
+{
+}
