@@ -54,51 +54,41 @@ public class CalculatorObj
     {
         BigInteger one = BigInteger.Pow(10, digits + guardDigits);
         BigInteger a = one;
-        BigInteger? b = squareRoot(one * one / 2);
+        BigInteger b = squareRoot(one * one / 2);
         BigInteger t = one / 4;
         BigInteger p = 1;
 
-        while (b != null && BigInteger.Abs(a - b.Value) > 1)
+        while (BigInteger.Abs(a - b) > 1 && !stopRequested)
         {
-            if (stopRequested)
-            {
-                return null;
-            }
-            BigInteger nextA = (a + b.Value) / 2;
-            b = squareRoot(a * b.Value);
+            BigInteger nextA = (a + b) / 2;
+            b = squareRoot(a * b);
             t -= p * (a - nextA) * (a - nextA) / one;
             p *= 2;
             a = nextA;
         }
-        if (b == null)
+        if (stopRequested)
         {
             return null;
         }
 
-        string pi = ((a + b.Value) * (a + b.Value) / (4 * t)).ToString();
+        string pi = ((a + b) * (a + b) / (4 * t)).ToString();
         return pi.Substring(0, 1) + "." + pi.Substring(1, digits);
     }
 
     /// <summary>
-    /// Integer square root by Newton's method, from a power of two above the root;
-    /// null once stopThreads is called.
+    /// Integer square root by Newton's method, from a power of two above the root; it
+    /// stops early, with no meaningful result, once stopThreads is called.
     /// </summary>
-    BigInteger? squareRoot(BigInteger n)
+    BigInteger squareRoot(BigInteger n)
     {
         BigInteger x = BigInteger.Pow(2, (int)(BigInteger.Log(n, 2) / 2) + 1);
-        while (true)
+        BigInteger y = (x + n / x) / 2;
+        while (y < x && !stopRequested)
         {
-            if (stopRequested)
-            {
-                return null;
-            }
-            BigInteger y = (x + n / x) / 2;
-            if (y >= x)
-            {
-                return x;
-            }
             x = y;
+            y = (x + n / x) / 2;
         }
+        return x;
     }
 
     /// <summary>

@@ -65,12 +65,13 @@ namespace WPFMPPiDigits
                     {
                         return;
                     }
-                    totalMilliseconds += stopwatch.ElapsedMilliseconds;
+                    long milliseconds = stopwatch.ElapsedMilliseconds;
+                    totalMilliseconds += milliseconds;
 
                     BenchmarkStore store = new BenchmarkStore();
                     store.storeIteration = i.ToString();
                     store.storeDecimals = (i * increments).ToString();
-                    store.storeTimeElapsed = stopwatch.ElapsedMilliseconds.ToString();
+                    store.storeTimeElapsed = milliseconds.ToString();
 
                     string line = "Iteration " + store.storeIteration + ": " + store.storeDecimals + " decimals in " + store.storeTimeElapsed + " ms";
                     File.AppendAllText("Results/process.txt", line + Environment.NewLine);
