@@ -54,18 +54,20 @@ public class Encrypt_Decrypt
 
             rijAlg.Key = k2;
             rijAlg.Mode = CipherMode.CBC;
-            // With no padding, input must fill whole 16-byte blocks or FlushFinalBlock throws;
-            // UTF-16 makes that a multiple of 8 characters.
-            rijAlg.Padding = PaddingMode.None;
+            // PKCS7 padding fills out the last 16-byte block, so text of any length encrypts.
+            rijAlg.Padding = PaddingMode.PKCS7;
 
             byte[] Output;
             // Create an encryptor to perform the stream transform.
             var encryptor = rijAlg.CreateEncryptor(rijAlg.Key, rijAlg.IV);
             using (var memoryStream = new MemoryStream())
             {
+                // The random IV goes first, unencrypted, so that DecryptString can read it back.
+                memoryStream.Write(rijAlg.IV, 0, rijAlg.IV.Length);
                 using (var cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write))
                 {
-                    var data = UnicodeEncoding.Unicode.GetBytes(message);
+                    // The text is followed by keyGen's 32 bytes, which DecryptString verifies.
+                    var data = UnicodeEncoding.Unicode.GetBytes(message).Concat(keyGen(password)).ToArray();
                     cryptoStream.Write(data, 0, data.Length);
                     // Flushing first puts the last block into memoryStream before ToArray copies
                     // it.
@@ -116,11 +118,13 @@ public class Encrypt_Decrypt
 
            rijAlg.Key = k2;
            rijAlg.Mode = CipherMode.CBC;
-           rijAlg.Padding = PaddingMode.None;
+           rijAlg.Padding = PaddingMode.PKCS7;
+           // The first 16 bytes are the IV that EncryptString wrote.
+           rijAlg.IV = secret.Take(16).ToArray();
 
            // Create a decrytor to perform the stream transform.
            var decryptor = rijAlg.CreateDecryptor(rijAlg.Key, rijAlg.IV);
-           using (var memoryStream = new MemoryStream(secret))
+           using (var memoryStream = new MemoryStream(secret, 16, secret.Length - 16))
            {
                using (var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
                {
@@ -135,9 +139,9 @@ public class Encrypt_Decrypt
                     throw new Exception("password does not match ~ HMAC of salted password failed to verify in decrypt");
                    }
 
-                   // The first 32 bytes are the text, 16 UTF-16 characters; the bytes after them
-                   // are checked by VerifyByteArray.
-                   plaintext = UnicodeEncoding.Unicode.GetString(hexString.Take(32).ToArray());
+                   // The bytes before the last 32 are the text; VerifyByteArray has checked the last
+                   // 32 against the key.
+                   plaintext = UnicodeEncoding.Unicode.GetString(hexString.Take(hexString.Length - key.Length).ToArray());
                }
           
            }
@@ -178,12 +182,7 @@ public class Encrypt_Decrypt
 
            var hmacd_data = hmac_sha256.ComputeHash(hashed_sha256);
 
-           var transform = new FromBase64Transform();
-           var output = new Byte[transform.OutputBlockSize];
-
-           transform.TransformBlock(hmacd_data, 0, hmacd_data.Length, output, 0);
-
-           return output;
+           return hmacd_data;
        
    }
 
@@ -229,17 +228,18 @@ public class Encrypt_Decrypt
        if (computedChecksumBuffer == null)
            throw new ArgumentNullException("computedChecksumBuffer");
 
-       // Arrays of different length never match.
-       if (checksumBuffer.Length != computedChecksumBuffer.Length)
+       // A buffer shorter than the key cannot end with it.
+       if (checksumBuffer.Length < computedChecksumBuffer.Length)
            return false;
 
 
        var x = 0;
+       var offset = checksumBuffer.Length - computedChecksumBuffer.Length;
 
-       // Byte i+32 of checksumBuffer is compared with byte i of the key. The loop never stops
+       // Byte i+offset of checksumBuffer is compared with byte i of the key. The loop never stops
        // early, so it takes the same steps wherever bytes differ.
-       for (var i = 0; i < checksumBuffer.Length - 32; i++)
-               if (checksumBuffer[i+32] != computedChecksumBuffer[i])
+       for (var i = 0; i < computedChecksumBuffer.Length; i++)
+               if (checksumBuffer[i+offset] != computedChecksumBuffer[i])
                        x++;
 
        return (x == 0);

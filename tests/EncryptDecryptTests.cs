@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 using Xunit;
 
 public class EncryptDecryptTests
@@ -8,12 +7,17 @@ public class EncryptDecryptTests
     {
         string hex = new Encrypt_Decrypt().StringToEncrypt("8 chars!");
 
-        Assert.Matches("^[0-9A-F]{32}$", hex);
+        Assert.Matches("^[0-9A-F]{160}$", hex);
     }
 
     [Fact]
-    public void TextThatIsNotWholeBlocksThrows()
+    public void DecryptGivesBackTextOfAnyLength()
     {
-        Assert.ThrowsAny<CryptographicException>(() => new Encrypt_Decrypt().StringToEncrypt("seven.."));
+        var encryptDecrypt = new Encrypt_Decrypt();
+        string original = "Here is some data to encrypt!";
+
+        byte[] encrypted = encryptDecrypt.EncryptString(Constants.password, original);
+
+        Assert.Equal(original, encryptDecrypt.DecryptString(Constants.password, encrypted));
     }
 }

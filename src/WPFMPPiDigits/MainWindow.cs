@@ -98,6 +98,7 @@ namespace WPFMPPiDigits
                             int.TryParse(version.Substring(0, separator), out result);
                         }
                     }
+                    key.Close();
                 }
             }
             catch { }
@@ -154,6 +155,7 @@ namespace WPFMPPiDigits
                 // if it does not exist.
                 RegistryKey registrySubKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\InternetExplorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true);
                 Registry.SetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION", "localhost", (uint)(ie * 1000), RegistryValueKind.DWord);
+                registrySubKey?.Close();
 
                 
 
@@ -202,8 +204,7 @@ namespace WPFMPPiDigits
                     sbTitleFadeOutAnimation.Duration = new Duration(TimeSpan.FromSeconds(3));
 
                     sbTitleFadeOut.Children.Add(sbTitleFadeOutAnimation);
-                    // The two fade-outs go to different completion handlers: the first switches to
-                    // the calculator logo and text, the second to the benchmark logo and text.
+                    // Both fade-outs complete by switching to the calculator logo and text.
                     sbTitleFadeOutAnimation.Completed += new EventHandler(SbTitleFadeOutAnimation_Completed);
 
                     Storyboard.SetTargetProperty(sbTitleFadeOutAnimation, new PropertyPath(TextBlock.OpacityProperty));
@@ -222,7 +223,7 @@ namespace WPFMPPiDigits
                     sbTitleFadeOutAnimation2.Duration = new Duration(TimeSpan.FromSeconds(3));
 
                     sbTitleFadeOut2.Children.Add(sbTitleFadeOutAnimation2);
-                    sbTitleFadeOutAnimation2.Completed += new EventHandler(SbTitleFadeOutAnimation2_Completed);
+                    sbTitleFadeOutAnimation2.Completed += new EventHandler(SbTitleFadeOutAnimation_Completed);
 
                     Storyboard.SetTargetProperty(sbTitleFadeOutAnimation2, new PropertyPath(TextBlock.OpacityProperty));
                     sbTitleFadeOut2.Begin(Label_title);
@@ -324,7 +325,7 @@ namespace WPFMPPiDigits
             sbTitleFadeOutAnimation2.Duration = new Duration(TimeSpan.FromSeconds(3));
 
             sbTitleFadeOut2.Children.Add(sbTitleFadeOutAnimation2);
-            sbTitleFadeOutAnimation2.Completed += new EventHandler(SbTitleFadeOutAnimation2_Completed);
+            sbTitleFadeOutAnimation2.Completed += new EventHandler(SbTitleFadeOutAnimation_Completed);
 
             Storyboard.SetTargetProperty(sbTitleFadeOutAnimation2, new PropertyPath(TextBlock.OpacityProperty));
             sbTitleFadeOut2.Begin(Label_title);
