@@ -26,11 +26,7 @@ public class Encrypt_Decrypt
             byte[] buf = EncryptString(Constants.password, input);
             // BitConverter gives "0A-FF"; removing dashes leaves "0AFF", two uppercase hex digits
             // per byte.
-            var inputEnc = BitConverter.ToString(buf).Replace("-", "");
-
-            string inputEncrypted = inputEnc;
- 
-            return inputEncrypted;
+            return BitConverter.ToString(buf).Replace("-", "");
         
     }
 
@@ -50,14 +46,11 @@ public class Encrypt_Decrypt
         {
             // The salt is the password's own ASCII bytes, so one password always gives the same
             // 16-byte AES-128 key.
-            var k2 = new Rfc2898DeriveBytes(password, Encoding.ASCII.GetBytes(password)).GetBytes(16);
-
-            rijAlg.Key = k2;
+            rijAlg.Key = new Rfc2898DeriveBytes(password, Encoding.ASCII.GetBytes(password)).GetBytes(16);
             rijAlg.Mode = CipherMode.CBC;
             // PKCS7 padding fills out the last 16-byte block, so text of any length encrypts.
             rijAlg.Padding = PaddingMode.PKCS7;
 
-            byte[] Output;
             // Create an encryptor to perform the stream transform.
             var encryptor = rijAlg.CreateEncryptor(rijAlg.Key, rijAlg.IV);
             using (var memoryStream = new MemoryStream())
@@ -73,11 +66,10 @@ public class Encrypt_Decrypt
                     // it.
                     cryptoStream.FlushFinalBlock();
 
-                    Output = memoryStream.ToArray();
+                    encrypted = memoryStream.ToArray();
                     cryptoStream.Clear();
                 }
             }
-            encrypted = Output;
             rijAlg.Clear();
         }
 
@@ -114,9 +106,7 @@ public class Encrypt_Decrypt
       
        using (Rijndael rijAlg = new RijndaelManaged())
        {
-           var k2 = new Rfc2898DeriveBytes(password, Encoding.ASCII.GetBytes(password)).GetBytes(16);
-
-           rijAlg.Key = k2;
+           rijAlg.Key = new Rfc2898DeriveBytes(password, Encoding.ASCII.GetBytes(password)).GetBytes(16);
            rijAlg.Mode = CipherMode.CBC;
            rijAlg.Padding = PaddingMode.PKCS7;
            // The first 16 bytes are the IV that EncryptString wrote.
@@ -180,9 +170,7 @@ public class Encrypt_Decrypt
            var hmac_sha256 = new HMACSHA256();
            hmac_sha256.Key = hashed_sha256;
 
-           var hmacd_data = hmac_sha256.ComputeHash(hashed_sha256);
-
-           return hmacd_data;
+           return hmac_sha256.ComputeHash(hashed_sha256);
        
    }
 
@@ -191,8 +179,8 @@ public class Encrypt_Decrypt
        for (int i = 0; i < data.Length; i++) {
            byte b = data[i];
            // For 0xA7, b1 is 10 and b2 is 7, which gives "a7".
-           int b1 = ((int)(b >> 4)) & 0x0F;
-           int b2 = (int)(b & 0x0F);
+           int b1 = (b >> 4) & 0x0F;
+           int b2 = b & 0x0F;
            result.Append(Digit(b1));
            result.Append(Digit(b2));
        }
@@ -261,9 +249,7 @@ public class Encrypt_Decrypt
 
            // "0AFF" becomes {0x0A, 0xFF}; either letter case parses, but a non-hex pair throws
            // FormatException.
-           var data = Enumerable.Range(0, hex.Length / 2).Select(x => byte.Parse(hex.Substring(2 * x, 2), System.Globalization.NumberStyles.HexNumber)).ToArray();
-
-           return data;
+           return Enumerable.Range(0, hex.Length / 2).Select(x => byte.Parse(hex.Substring(2 * x, 2), System.Globalization.NumberStyles.HexNumber)).ToArray();
        }
 
    #endregion

@@ -109,11 +109,7 @@ namespace WPFMPPiDigits
 
         public MainWindow()
         {
-            Destination destination = new Destination();
-
             InitializeComponent();
-
-            var sounds = new Sounds();
 
             frameTransitionIn();
 
@@ -166,7 +162,7 @@ namespace WPFMPPiDigits
                 deleteChunks();
                 deleteHexLoad();
 
-                var benchi = new Benchmark();
+                new Benchmark();
 
                 windowFadeOut();
             };
@@ -357,7 +353,7 @@ namespace WPFMPPiDigits
 
             titleBackground.Opacity = 0.15;
 
-            titleBackground.SetValue(ImageBrush.OpacityProperty, (double)0.15);
+            titleBackground.SetValue(ImageBrush.OpacityProperty, 0.15);
 
             System.Windows.Media.Animation.Storyboard sbTitleFadeInFromOut = new System.Windows.Media.Animation.Storyboard();
             System.Windows.Media.Animation.DoubleAnimation sbTitleFadeInAnimationFromOut
@@ -428,7 +424,7 @@ namespace WPFMPPiDigits
 
             titleBackground.Opacity = 0.15;
 
-            titleBackground.SetValue(ImageBrush.OpacityProperty, (double)0.15);
+            titleBackground.SetValue(ImageBrush.OpacityProperty, 0.15);
 
             System.Windows.Media.Animation.Storyboard sbTitleFadeInFromOut = new System.Windows.Media.Animation.Storyboard();
             System.Windows.Media.Animation.DoubleAnimation sbTitleFadeInAnimationFromOut
@@ -582,9 +578,6 @@ namespace WPFMPPiDigits
             Frame_content.RegisterName("frameTransitionStory4", frameTransitionStory);
             frameTransitionStory.Completed += frameTransitionInAnimationCompleted;
 
-
-            var obj = Frame_content.FindName("frameTransitionStory4");
-
             runFadeInStoryBoard2();
         }
 
@@ -730,8 +723,7 @@ namespace WPFMPPiDigits
         {
             // Exports through a new Benchmark instance rather than the page shown in
             // Frame_content.
-            var benchi = new Benchmark();
-            benchi.exportBenchmarkLog();
+            new Benchmark().exportBenchmarkLog();
 
         }
 
