@@ -121,17 +121,17 @@ public class Encrypt_Decrypt
 
                    var decryptedBytes = ReadToEnd(cryptoStream);
                    // ToHex then StringToByteArray gives back the same bytes.
-                   var hexString = StringToByteArray(ToHex(decryptedBytes));
+                   var decryptedData = StringToByteArray(ToHex(decryptedBytes));
 
                    var key = keyGen(password);
-                   if(!VerifyByteArray(hexString,key))
+                   if(!VerifyByteArray(decryptedData,key))
                    { 
                     throw new Exception("password does not match ~ HMAC of salted password failed to verify in decrypt");
                    }
 
                    // The bytes before the last 32 are the text; VerifyByteArray has checked the last
                    // 32 against the key.
-                   plaintext = UnicodeEncoding.Unicode.GetString(hexString.Take(hexString.Length - key.Length).ToArray());
+                   plaintext = UnicodeEncoding.Unicode.GetString(decryptedData.Take(decryptedData.Length - key.Length).ToArray());
                }
           
            }
@@ -144,14 +144,14 @@ public class Encrypt_Decrypt
    byte[] ReadToEnd(CryptoStream cryptoStream)
    {
        int data;
-       var stream = new List<byte>();
+       var bytes = new List<byte>();
        // ReadByte returns -1 at end of stream and 0 to 255 otherwise, so Convert.ToByte never
        // overflows.
        while ((data = cryptoStream.ReadByte()) != -1)
        {
-           stream.Add(Convert.ToByte(data));
+           bytes.Add(Convert.ToByte(data));
        }
-       return stream.ToArray();
+       return bytes.ToArray();
    }
 
    byte[] keyGen(string password)
@@ -221,16 +221,16 @@ public class Encrypt_Decrypt
            return false;
 
 
-       var x = 0;
+       var differences = 0;
        var offset = checksumBuffer.Length - computedChecksumBuffer.Length;
 
        // Byte i+offset of checksumBuffer is compared with byte i of the key. The loop never stops
        // early, so it takes the same steps wherever bytes differ.
        for (var i = 0; i < computedChecksumBuffer.Length; i++)
                if (checksumBuffer[i+offset] != computedChecksumBuffer[i])
-                       x++;
+                       differences++;
 
-       return (x == 0);
+       return (differences == 0);
    }
 
     #region AES

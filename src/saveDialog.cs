@@ -7,18 +7,18 @@ public class SaveDialog
 
     public SaveDialog(string fn, string ext, string filter)
     {
-        SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-        saveFileDialog1.FileName = fn;
-        saveFileDialog1.DefaultExt = ext;
-        saveFileDialog1.Filter = filter;
+        SaveFileDialog saveFileDialog = new SaveFileDialog();
+        saveFileDialog.FileName = fn;
+        saveFileDialog.DefaultExt = ext;
+        saveFileDialog.Filter = filter;
         // FilterIndex is 1-based, so 2 preselects the filter's second pair.
-        saveFileDialog1.FilterIndex = 2;
-        saveFileDialog1.RestoreDirectory = true;
+        saveFileDialog.FilterIndex = 2;
+        saveFileDialog.RestoreDirectory = true;
 
         // fileName stays null unless the user confirms.
-        if (saveFileDialog1.ShowDialog() == true)
+        if (saveFileDialog.ShowDialog() == true)
         {
-            fileName = saveFileDialog1.FileName;
+            fileName = saveFileDialog.FileName;
         } else
         {
             fileName = null;

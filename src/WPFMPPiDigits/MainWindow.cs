@@ -37,9 +37,9 @@ namespace WPFMPPiDigits
 
 
 
-        protected internal ImageBrush title;
+        protected internal ImageBrush calculatorLogo;
 
-        protected internal ImageBrush title2;
+        protected internal ImageBrush benchmarkLogo;
 
         public bool notFirstRun;
 
@@ -56,7 +56,7 @@ namespace WPFMPPiDigits
         /// <summary>
         /// Copies the static loading flag into the out parameter.
         /// </summary>
-        public static void getTestState(out Boolean loadingPageCompleted)
+        public static void getLoadingPageCompleted(out Boolean loadingPageCompleted)
         {
             loadingPageCompleted = MainWindow.loadingPageCompleted;
             
@@ -122,9 +122,9 @@ namespace WPFMPPiDigits
             loadingPageCompleted = default;
             // FindResource throws if the key cannot be found from Frame_content, so both logo
             // brushes must exist before the window is built.
-            title = (ImageBrush)Frame_content.FindResource("logo1");
+            calculatorLogo = (ImageBrush)Frame_content.FindResource("logo1");
 
-            title2 = (ImageBrush)Frame_content.FindResource("logo2");
+            benchmarkLogo = (ImageBrush)Frame_content.FindResource("logo2");
 
             
             notFirstRun = false;
@@ -186,7 +186,7 @@ namespace WPFMPPiDigits
                     Label_title.Opacity = 0;
                     Label_title.Content = "AGM Pi Calculator";
                     // Label_title.Background must already hold a brush here; the fade-out
-                    // completion handlers assign title or title2.
+                    // completion handlers assign calculatorLogo or benchmarkLogo.
                     Label_title.Background.SetValue(ImageBrush.OpacityProperty, (double)0);
 
                    
@@ -345,7 +345,7 @@ namespace WPFMPPiDigits
             Label_title.Opacity = 0;
             Label_title.Content = "AGM Pi Calculator";
 
-            Label_title.Background = title;
+            Label_title.Background = calculatorLogo;
 
             Label_title.Background.SetValue(ImageBrush.OpacityProperty, (double)0);
 
@@ -375,13 +375,13 @@ namespace WPFMPPiDigits
         }
 
         /// <summary>
-        /// Shows title2 and fades the label out over 3 s; its completion leads into the benchmark
-        /// fade-in.
+        /// Shows benchmarkLogo and fades the label out over 3 s; its completion leads into the
+        /// benchmark fade-in.
         /// </summary>
-        public void runTitle2FadeOut()
+        public void runBenchmarkLogoFadeOut()
         {
             
-            Label_title.Background = title2;
+            Label_title.Background = benchmarkLogo;
             Label_title.Background.SetValue(ImageBrush.OpacityProperty, (double)0);
 
 
@@ -403,7 +403,7 @@ namespace WPFMPPiDigits
         }
 
         /// <summary>
-        /// Same sequence as the calculator version, but with title2 and the benchmark text.
+        /// Same sequence as the calculator version, but with benchmarkLogo and the benchmark text.
         /// </summary>
         private void SbTitleFadeOutAnimation2_Completed(object sender, EventArgs e)
         {
@@ -416,7 +416,7 @@ namespace WPFMPPiDigits
             Label_title.Opacity = 0;
             Label_title.Content = "AGM Pi Benchmark";
 
-            Label_title.Background = title2;
+            Label_title.Background = benchmarkLogo;
 
             Label_title.Background.SetValue(ImageBrush.OpacityProperty, (double)0);
 
@@ -450,7 +450,7 @@ namespace WPFMPPiDigits
 
         /// <summary>
         /// Disables the whole window and starts frameTransitionStory. Input is turned back on in
-        /// Fade_Out_Completed_, not by any of the fade-in completions.
+        /// Window_Fade_Out_Completed, not by any of the fade-in completions.
         /// </summary>
         protected internal void frameTransitionIn()
         {
@@ -559,7 +559,7 @@ namespace WPFMPPiDigits
 
         protected internal void frameTransitionInFromOut()
         {
-            runFadeInStoryBoard2();
+            runFadeInStoryBoard();
             
             // Marks that the window has been shown at least once and disables input until a
             // fade-out chain turns it back on.
@@ -578,7 +578,7 @@ namespace WPFMPPiDigits
             Frame_content.RegisterName("frameTransitionStory4", frameTransitionStory);
             frameTransitionStory.Completed += frameTransitionInAnimationCompleted;
 
-            runFadeInStoryBoard2();
+            runFadeInStoryBoard();
         }
 
 
@@ -592,7 +592,7 @@ namespace WPFMPPiDigits
             fadeOutAnimation.From = 1;
             fadeOutAnimation.To = 0.0;
             fadeOutAnimation.Duration = new Duration(TimeSpan.FromSeconds(11));
-            fadeOutAnimation.Completed += new EventHandler(Fade_Out_Completed_);
+            fadeOutAnimation.Completed += new EventHandler(Window_Fade_Out_Completed);
 
             sb.Children.Add(fadeOutAnimation);
             Storyboard.SetTarget(fadeOutAnimation, Label_title);
@@ -604,7 +604,7 @@ namespace WPFMPPiDigits
         /// <summary>
         /// Input is re-enabled here, at the end of the 11 s windowFadeOut.
         /// </summary>
-        private void Fade_Out_Completed_(object sender, EventArgs e)
+        private void Window_Fade_Out_Completed(object sender, EventArgs e)
         {
             this.IsEnabled = true;
             Label_title.Opacity = 1;
@@ -637,7 +637,7 @@ namespace WPFMPPiDigits
 
 
 
-        protected internal void runFadeInStoryBoard2()
+        protected internal void runFadeInStoryBoard()
         {
             frameTransitionStory.Begin();
         }
